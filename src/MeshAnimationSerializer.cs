@@ -50,7 +50,7 @@ public sealed class MeshAnimationSerializer : TypeModel {
 			if (values != null && values.Length != 0) {
 				int[] items = values;
 				for (int i=0; i<items.Length; i++) {
-					ProtoBuf.ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+					ProtoBuf.ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 					ProtoBuf.ProtoWriter.WriteInt32(items[i], writer);
 				}
 			}
@@ -91,7 +91,7 @@ public sealed class MeshAnimationSerializer : TypeModel {
 		{
 			int value = group.boneCount;
 			if (value != 0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
+				ProtoBuf.ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
 				ProtoBuf.ProtoWriter.WriteInt32(value, writer);
 			}
 		}
@@ -182,7 +182,7 @@ public sealed class MeshAnimationSerializer : TypeModel {
 						} while (reader.TryReadFieldHeader(fieldNumber));
 					} else {
 						ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
-						while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Varint, reader))
+						while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, reader))
 						{
 							values.Add(reader.ReadInt32());
 						}
@@ -350,14 +350,14 @@ public sealed class MeshAnimationSerializer : TypeModel {
 			// frameCount and frameSize of zero are not written, and on read they keep the target's
 			// value.
 			if (value != 0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+				ProtoBuf.ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 				ProtoBuf.ProtoWriter.WriteInt32(value, writer);
 			}
 		}
 		{
 			int value = animation.frameSize;
 			if (value != 0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+				ProtoBuf.ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 				ProtoBuf.ProtoWriter.WriteInt32(value, writer);
 			}
 		}
@@ -682,7 +682,7 @@ public sealed class MeshAnimationSerializer : TypeModel {
 		return Array.IndexOf(knownTypes, a);
 	}
 
-	protected internal override void Serialize(int key, object value, ProtoWriter dest) {
+	protected override void Serialize(int key, object value, ProtoWriter dest) {
 		switch (key) {
 		// Keys 0, 1 and 2 are positions in knownTypes, so these cases must stay in step with that
 		// array.
@@ -697,7 +697,7 @@ public sealed class MeshAnimationSerializer : TypeModel {
 			break;
 		}
 	}
-	protected internal override object Deserialize(int key, object value, ProtoReader source) {
+	protected override object Deserialize(int key, object value, ProtoReader source) {
 		switch (key) {
 		case 0: return Read((MeshAnimationGroupSerializable)value, source);
 		case 1: return Read((MeshAnimationSerializable)value, source);
