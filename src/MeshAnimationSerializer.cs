@@ -677,9 +677,9 @@ public sealed class MeshAnimationSerializer : TypeModel {
 		return entry;
 	}
 	
-	protected override int GetKeyImpl(Type a)
+	protected override int GetKeyImpl(Type type)
 	{
-		return Array.IndexOf(knownTypes, a);
+		return Array.IndexOf(knownTypes, type);
 	}
 
 	protected override void Serialize(int key, object value, ProtoWriter dest) {
