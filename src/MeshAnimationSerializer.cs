@@ -230,7 +230,7 @@ public sealed class MeshAnimationSerializer : TypeModel {
 						
 					// The property is only set when a new dictionary had to be created; otherwise
 					// the existing one was filled in place.
-					original = (object)original == (object)animations ? null : animations;
+					original = original == animations ? null : animations;
 					if (original != null) {
 						group.animations = original;
 					}
