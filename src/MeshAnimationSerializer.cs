@@ -151,17 +151,13 @@ public sealed class MeshAnimationSerializer : TypeModel {
 					// New values are appended, not substituted. For example, if the existing
 					// floatUV has 4 entries and 2 are read, the result has 6, with the old 4
 					// first.
-					float[] previous=existing;
-					int count = (previous==null ? 0 : previous.Length);
-					int offset = count;
+					int count = (existing==null ? 0 : existing.Length);
 					merged = new float[count + values.Count];
-					if (offset != 0) {
+					if (count != 0) {
 						existing.CopyTo(merged, 0);
 					}
-					values.CopyTo(merged, offset);
-					if (merged != null) {
-						group.floatUV = merged;
-					}
+					values.CopyTo(merged, count);
+					group.floatUV = merged;
 				}
 			}
 			break;
@@ -189,17 +185,13 @@ public sealed class MeshAnimationSerializer : TypeModel {
 						ProtoBuf.ProtoReader.EndSubItem(token, reader);
 					}
 						
-					int[] previous=existing;
-					int count = (previous==null ? 0 : previous.Length);
-					int offset = count;
+					int count = (existing==null ? 0 : existing.Length);
 					merged = new int[count + values.Count];
-					if (offset != 0) {
+					if (count != 0) {
 						existing.CopyTo(merged, 0);
 					}
-					values.CopyTo(merged, offset);
-					if (merged != null) {
-						group.triangles = merged;
-					}
+					values.CopyTo(merged, count);
+					group.triangles = merged;
 				}
 			}
 			break;
@@ -293,17 +285,13 @@ public sealed class MeshAnimationSerializer : TypeModel {
 						} while (reader.TryReadFieldHeader(fieldNumber));
 					}
 						
-					string[] previous=existing;
-					int count = (previous==null ? 0 : previous.Length);
-					int offset = count;
+					int count = (existing==null ? 0 : existing.Length);
 					merged = new string[count + values.Count];
-					if (offset != 0) {
+					if (count != 0) {
 						existing.CopyTo(merged, 0);
 					}
-					values.CopyTo(merged, offset);
-					if (merged != null) {
-						group.boneNames = merged;
-					}
+					values.CopyTo(merged, count);
+					group.boneNames = merged;
 				}
 			}
 			break;
@@ -436,17 +424,13 @@ public sealed class MeshAnimationSerializer : TypeModel {
 						
 					// Appends to floatFrames. For example, an existing array of 10 plus 5 read
 					// values gives 15.
-					float[] previous=existing;
-					int count = (previous==null ? 0 : previous.Length);
-					int offset = count;
+					int count = (existing==null ? 0 : existing.Length);
 					merged = new float[count + values.Count];
-					if (offset != 0) {
+					if (count != 0) {
 						existing.CopyTo(merged, 0);
 					}
-					values.CopyTo(merged, offset);
-					if (merged != null) {
-						animation.floatFrames = merged;
-					}
+					values.CopyTo(merged, count);
+					animation.floatFrames = merged;
 				}
 			}
 			break;
@@ -512,17 +496,13 @@ public sealed class MeshAnimationSerializer : TypeModel {
 						ProtoBuf.ProtoReader.EndSubItem(token, reader);
 					}
 						
-					float[] previous=existing;
-					int count = (previous==null ? 0 : previous.Length);
-					int offset = count;
+					int count = (existing==null ? 0 : existing.Length);
 					merged = new float[count + values.Count];
-					if (offset != 0) {
+					if (count != 0) {
 						existing.CopyTo(merged, 0);
 					}
-					values.CopyTo(merged, offset);
-					if (merged != null) {
-						animation.floatBonePositions = merged;
-					}
+					values.CopyTo(merged, count);
+					animation.floatBonePositions = merged;
 				}
 			}
 			break;
@@ -550,17 +530,13 @@ public sealed class MeshAnimationSerializer : TypeModel {
 						ProtoBuf.ProtoReader.EndSubItem(token, reader);
 					}
 						
-					float[] previous=existing;
-					int count = (previous==null ? 0 : previous.Length);
-					int offset = count;
+					int count = (existing==null ? 0 : existing.Length);
 					merged = new float[count + values.Count];
-					if (offset != 0) {
+					if (count != 0) {
 						existing.CopyTo(merged, 0);
 					}
-					values.CopyTo(merged, offset);
-					if (merged != null) {
-						animation.floatBoneRotations = merged;
-					}
+					values.CopyTo(merged, count);
+					animation.floatBoneRotations = merged;
 				}
 			}
 			break;
@@ -581,17 +557,13 @@ public sealed class MeshAnimationSerializer : TypeModel {
 						} while (reader.TryReadFieldHeader(fieldNumber));
 					}
 						
-					string[] previous=existing;
-					int count = (previous==null ? 0 : previous.Length);
-					int offset = count;
+					int count = (existing==null ? 0 : existing.Length);
 					merged = new string[count + values.Count];
-					if (offset != 0) {
+					if (count != 0) {
 						existing.CopyTo(merged, 0);
 					}
-					values.CopyTo(merged, offset);
-					if (merged != null) {
-						animation.boneNames = merged;
-					}
+					values.CopyTo(merged, count);
+					animation.boneNames = merged;
 				}
 			}
 			break;
