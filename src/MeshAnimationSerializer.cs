@@ -629,14 +629,10 @@ public sealed class MeshAnimationSerializer : TypeModel {
 			break;
 			case 2: {
 				ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
-				MeshAnimationSerializable previous = animation;
 				// Any existing value is passed in, so a repeated field 2 merges into the same
 				// animation.
-				MeshAnimationSerializable result = Read(previous, reader);
+				animation = Read(animation, reader);
 				ProtoBuf.ProtoReader.EndSubItem(token, reader);
-				if (result != null) {
-					animation = result;
-				}
 			}
 			break;
 			default: {
@@ -645,8 +641,7 @@ public sealed class MeshAnimationSerializer : TypeModel {
 			break;
 			}
 		}
-		entry=new KeyValuePair<string, MeshAnimationSerializable>(key,animation);
-		return entry;
+		return new KeyValuePair<string, MeshAnimationSerializable>(key,animation);
 	}
 	
 	protected override int GetKeyImpl(Type type)
